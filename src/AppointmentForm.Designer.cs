@@ -74,6 +74,6 @@ namespace GridScheduleSample
         private Label lblContenido;
         internal TextBox txtContenido;
         internal Button btnAceptar;
-        private Button btnCancelar;
+        internal Button btnCancelar;
     }
 }

@@ -61,8 +61,8 @@ public class Cls_Agenda_BD: ScheduleDataProvider
     /// </summary>
     public void createApunte(ref Cls_AgendaApunte ap)
     {
-        // IDs follow the current row count. With 3 rows, the new item gets 4.
-        ap.UniqueID = dt.Rows.Count + 1;
+        // IDs count on from the highest one in the table, so after a delete no two rows share one.
+        ap.UniqueID = (dt.Compute("MAX(UniqueID)", "") as int? ?? 0) + 1;
         dt.Rows.Add(new Object[] { ap.AllDay, ap.asociacion, ap.EndTime, ap.StartTime, ap.Subject, ap.UniqueID, ap.Content });        
         dt.AcceptChanges();
     }
@@ -102,7 +102,7 @@ public class Cls_Agenda_BD: ScheduleDataProvider
         foreach (ScheduleAppointment item in masterList)
         {
             // Add Items that START or END in the time span
-            if ((item.StartTime.Date >= Start  && item.StartTime.Date <= End) || (item.EndTime.AddMinutes(-1).Date > Start  && item.EndTime.Date <= End))
+            if ((item.StartTime.Date >= Start  && item.StartTime.Date <= End) || (item.EndTime.AddMinutes(-1).Date >= Start  && item.EndTime.Date <= End))
             {
                 scheduleItems.Add(item);
             }
