@@ -142,7 +142,7 @@ namespace Syncfusion.Windows.Forms.Schedule
             // The default font leaves the days blank under Mono.
             nav.Font = new Font(FontFamily.GenericSansSerif, 8f);
             nav.MaxSelectionCount = 1;
-            nav.DateSelected += (s, e) =>
+            nav.DateChanged += (s, e) =>
             {
                 date = e.Start;
                 Reload();
@@ -290,6 +290,7 @@ namespace Syncfusion.Windows.Forms.Schedule
                     grid.SetBackColor(r, c, month ? Color.Empty : r == 0 ? a.AllDayBackColor : r - 1 >= a.PrimeTimeStart && r - 1 < a.PrimeTimeEnd ? Color.White : Color.Gainsboro);
                 }
             }
+            grid.Invalidate();
         }
     }
 }
