@@ -126,7 +126,7 @@ namespace Syncfusion.Windows.Forms.Schedule
             grid.MouseUp += (s, e) =>
             {
                 DataGridView.HitTestInfo hit = grid.HitTest(e.X, e.Y);
-                if (dragged != null && hit.ColumnIndex > 0 && hit.RowIndex >= 0)
+                if (dragged != null && OnCell(hit.RowIndex, hit.ColumnIndex))
                 {
                     MoveItem(dragged, CellTime(hit.RowIndex, hit.ColumnIndex) - CellTime(rowAt, colAt));
                 }
@@ -134,7 +134,7 @@ namespace Syncfusion.Windows.Forms.Schedule
             };
             grid.MouseDoubleClick += (s, e) =>
             {
-                if (colAt > 0 && rowAt >= 0)
+                if (OnCell(rowAt, colAt))
                 {
                     Open(ItemAt(), rowAt == 0 || scheduleType == ScheduleViewType.Month);
                 }
@@ -193,9 +193,15 @@ namespace Syncfusion.Windows.Forms.Schedule
             return first.AddDays(col - 1).AddHours(Math.Max(row - 1, 0));
         }
 
+        // Column 0 and the headers hold no items.
+        private static bool OnCell(int row, int col)
+        {
+            return col > 0 && row >= 0;
+        }
+
         private IScheduleAppointment ItemAt()
         {
-            return colAt > 0 && rowAt >= 0 ? ((List<IScheduleAppointment>)grid[colAt, rowAt].Tag).FirstOrDefault() : null;
+            return OnCell(rowAt, colAt) ? ((List<IScheduleAppointment>)grid[colAt, rowAt].Tag).FirstOrDefault() : null;
         }
 
         private void FillMenu(ToolStripItemCollection items)
@@ -203,8 +209,8 @@ namespace Syncfusion.Windows.Forms.Schedule
             string[] s = ScheduleGrid.DisplayStrings;
             IScheduleAppointment item = ItemAt();
             items.Clear();
-            items.Add(s[9], null, (o, e) => Open(null, false)).Enabled = colAt > 0 && rowAt >= 0;
-            items.Add(s[10], null, (o, e) => Open(null, true)).Enabled = colAt > 0 && rowAt >= 0;
+            items.Add(s[9], null, (o, e) => Open(null, false)).Enabled = OnCell(rowAt, colAt);
+            items.Add(s[10], null, (o, e) => Open(null, true)).Enabled = OnCell(rowAt, colAt);
             items.Add(s[11], null, (o, e) => Open(item, false)).Enabled = item != null;
             items.Add(s[12], null, (o, e) =>
             {
@@ -273,6 +279,8 @@ namespace Syncfusion.Windows.Forms.Schedule
                 column.HeaderText = column.Index == 0 ? "" : Culture.DateTimeFormat.GetDayName(day.DayOfWeek) + (month ? "" : " " + day.ToString("d", Culture));
                 column.HeaderCell.Style.BackColor = month || column.Index == 0 ? Color.Empty : day == DateTime.Today ? a.TodayBackColor : scheduleType == ScheduleViewType.WorkWeek ? a.WorkWeekHeaderBackColor : Color.Empty;
             }
+            // Each day is asked of the DataSource once, not once for each of its cells.
+            Dictionary<DateTime, IScheduleAppointmentList> byDay = new Dictionary<DateTime, IScheduleAppointmentList>();
             for (int r = 0; r < grid.RowCount; r++)
             {
                 grid[0, r].Value = month ? s[2] + first.AddDays(7 * r).ToString("d", Culture) : r == 0 ? "" : DateTime.Today.AddHours(r - 1).ToString(a.Hours24 ? "HH:mm" : "h:mm tt", Culture);
@@ -280,7 +288,11 @@ namespace Syncfusion.Windows.Forms.Schedule
                 for (int c = 1; c < grid.ColumnCount; c++)
                 {
                     DateTime day = CellTime(r, c).Date;
-                    IScheduleAppointmentList shown = dataSource == null ? new ScheduleAppointmentList() : month ? dataSource.GetSchedule(day, day) : dataSource.GetScheduleForDay(day);
+                    IScheduleAppointmentList shown;
+                    if (!byDay.TryGetValue(day, out shown))
+                    {
+                        byDay[day] = shown = dataSource == null ? new ScheduleAppointmentList() : month ? dataSource.GetSchedule(day, day) : dataSource.GetScheduleForDay(day);
+                    }
                     // An item that began on an earlier day sits in the 00:00 row.
                     List<IScheduleAppointment> items = shown.Where(i => month || (i.AllDay ? 0 : i.StartTime < day ? 1 : i.StartTime.Hour + 1) == r).ToList();
                     DataGridViewCell cell = grid[c, r];
