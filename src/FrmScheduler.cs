@@ -92,6 +92,7 @@ public partial class FrmScheduler
         e.Cancel = true;
         AppointmentForm dlg = new AppointmentForm(ScheduleControl1, e);
         dlg.ShowDialog();
+        dlg.Dispose();
     }
 
     private void scheduleControl1_ItemChanging(object sender, ScheduleAppointmentCancelEventArgs e)
