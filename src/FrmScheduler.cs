@@ -72,10 +72,10 @@ public partial class FrmScheduler
 
         ScheduleControl1.ShowingAppointmentForm += new ShowingAppointmentFormHandler(scheduleControl1_ShowingAppointmentForm);
         ScheduleControl1.ItemChanging += new ScheduleAppointmentChangingEventHandler(scheduleControl1_ItemChanging);
-        ScheduleControl1.GetScheduleHost().QueryCellInfo += new GridQueryCellInfoEventHandler(cheduleControl1_QueryCellInfo);
+        ScheduleControl1.GetScheduleHost().QueryCellInfo += new GridQueryCellInfoEventHandler(scheduleControl1_QueryCellInfo);
     }
 
-    private void cheduleControl1_QueryCellInfo(object sender, GridQueryCellInfoEventArgs e)
+    private void scheduleControl1_QueryCellInfo(object sender, GridQueryCellInfoEventArgs e)
     {
         // Column 6 of the schedule grid is drawn pink on every query. The choice depends only on
         // the index, not on the date shown.
