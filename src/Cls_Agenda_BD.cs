@@ -44,7 +44,6 @@ public class Cls_Agenda_BD: ScheduleDataProvider
 
         // create sample data table
         dt = new DataTable();
-        Cls_AgendaApunte ap_temp = new Cls_AgendaApunte();
         dt.Columns.Add("AllDay", typeof(bool));
         dt.Columns.Add("Asociacion", typeof(string));
         dt.Columns.Add("EndTime", typeof(DateTime));
