@@ -17,7 +17,7 @@ public partial class FrmScheduler : Form
     {
         try
         {
-            if (disposing && components is object)
+            if (disposing && components != null)
             {
                 components.Dispose();
             }
